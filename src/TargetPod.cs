@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TargetPod : MonoBehaviour
+{	
+	public GameObject arrowTarget;
+
+	void Start ()
+	{
+	
+	}
+
+	void Update ()
+	{
+	
+	}
+}
