@@ -128,6 +128,9 @@ public class CarController : MonoBehaviour
 		carIdle_audio.loop = true;
 		// The idle loop starts 2 seconds after Start.
 		carIdle_audio.PlayDelayed(2);
+		// The engine is started, so the horn can sound.
+		EngineStart = false;
+		StartTheCar = true;
 		raceUp_audio = transform.gameObject.AddComponent<AudioSource>();
 		raceUp_audio.clip = sound_raceUp;
 		raceUp_audio.volume = 0.6f;

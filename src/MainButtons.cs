@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Button callbacks. Every body in this class is empty.
+/// Button callbacks of the main menu.
 /// </summary>
 public class MainButtons : MonoBehaviour {
 	void Start () {
@@ -12,5 +12,6 @@ public class MainButtons : MonoBehaviour {
 	}
 	
 	public void Btn_Play() {
+		Application.LoadLevel(1);
 	}
 }

@@ -224,6 +224,8 @@ public class TimeController : MonoBehaviour {
 
         // The display drops the fraction: 99.7 shows as "99/100".
         timeTM.text = string.Format("{0}", ((int)timeToCompleteLevel)).ToString() + "/" + timeToCompleteLevels[Application.loadedLevel].ToString();
+        if (!isGamePaused)
+            timeToCompleteLevel -= Time.deltaTime;
     }
 
     IEnumerator Delay(float t)
