@@ -63,7 +63,7 @@ namespace UnityEngine
 			GUI.drawnTexture = null;
 			Each("OnGUI");
 			foreach (Object o in destroyed.ToArray())
-				Remove(o);
+				Remove((GameObject)o);
 			destroyed.Clear();
 			Input.NextFrame();
 		}
@@ -106,16 +106,8 @@ namespace UnityEngine
 			}
 		}
 
-		static void Remove(Object o)
+		static void Remove(GameObject go)
 		{
-			GameObject go = o as GameObject;
-			if (go == null)
-			{
-				Component c = (Component)o;
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-				return;
-			}
 			foreach (Transform child in go.transform.children.ToArray())
 				Remove(child.gameObject);
 			go.destroyed = true;

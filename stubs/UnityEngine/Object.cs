@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject copy = new GameObject(original.name + "(Clone)");
-			copy.tag = ((GameObject)original).tag;
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
