@@ -78,6 +78,9 @@ public class Host
 		case "place":
 			Find(w[1]).transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
 			break;
+		case "speed":
+			Find(w[1]).rigidbody.velocity = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
+			break;
 		case "hit":
 			Touching(w, "OnCollisionEnter");
 			break;

@@ -175,11 +175,17 @@ public static class Scenes
 		GameObject stunts = Make("Stunts");
 		foreach (string stunt in new[] { "1", "2", "4", "5-1", "5-2" })
 			Make(stunt, parent: stunts);
+		// The coins CoinHit asks of levels 1 to 5.
+		int[] coins = { 1, 1, 3, 3, 4 };
 		for (int i = 1; i <= 5; i++)
 		{
-			GameObject coin = Make("coin", parent: Make("coin" + i, -700 - 20 * i, -1000, -700));
-			coin.AddComponent<BoxCollider>();
-			coin.AddComponent<CoinRotation>();
+			GameObject group = Make("coin" + i, -700 - 20 * i, -1000, -700);
+			for (int j = 0; j < coins[i - 1]; j++)
+			{
+				GameObject coin = Make("coin", 0, 0, 5 * j, group);
+				coin.AddComponent<BoxCollider>();
+				coin.AddComponent<CoinRotation>();
+			}
 		}
 		foreach (string barrier in new[] { "Cone", "Stop1", "Done1" })
 			Thing(barrier, -800, -800).AddComponent<ConeHit>();

@@ -108,9 +108,7 @@ public class CarLevelTests : Play
 	{
 		Run("load 2", "touch BreakPad", "wait 0.1");
 		Assert.Equal(0, Wheel(0).brakeTorque);
-		Run("lift");
-		Get("KartA01").rigidbody.velocity = new Vector3(0, 0, 5);
-		Run("touch BreakPad", "wait 0.1");
+		Run("lift", "speed KartA01 0 0 5", "touch BreakPad", "wait 0.1");
 		for (int i = 0; i < 4; i++)
 			Assert.Equal(9, Wheel(i).brakeTorque, 3);
 		Assert.Equal(0, Wheel(2).motorTorque);
@@ -142,8 +140,7 @@ public class CarLevelTests : Play
 		Assert.Equal(18, Wheel(2).motorTorque);
 		Run("lift", "tap hornButton");
 		Assert.Equal("hornSound", Get<AudioSource>("KartA01").lastPlayed.name);
-		Get("KartA01").rigidbody.velocity = new Vector3(0, 0, 5);
-		Run("touch BreakPad");
+		Run("speed KartA01 0 0 5", "touch BreakPad");
 		Assert.Equal("BRAKE -- 02", Get<AudioSource>("KartA01").lastPlayed.name);
 		Assert.Equal(9, Wheel(1).brakeTorque, 3);
 	}

@@ -27,12 +27,14 @@ public class LevelTests : Play
 	[InlineData(6, 1, 0)]
 	public void EachLevelNeedsItsCoins(int level, int coins, int unlocked)
 	{
+		// Level 6 shows no coins; it takes one of a hidden group.
+		string coin = "enter KartA01 coin" + System.Math.Min(level, 5) + "/coin";
 		Run("pref CurrentLevel " + level, "load 2", "wait 0.1");
 		for (int i = 1; i < coins; i++)
-			Run("enter KartA01 coin" + i + "/coin");
+			Run(coin);
 		Run("hit KartA01 ground");
 		Assert.False(Active("success"));
-		Run("enter KartA01 coin5/coin", "hit KartA01 ground");
+		Run(coin, "hit KartA01 ground");
 		Assert.True(Active("success"));
 		Assert.Equal(unlocked, Pref("LevelNumber"));
 		Assert.Equal(level < 6 ? level + 1 : 6, Pref("CurrentLevel"));
