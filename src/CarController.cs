@@ -349,7 +349,8 @@ public class CarController : MonoBehaviour
 				}
 				// Holding gas raises pitch by 0.01 and volume by 0.02 per frame, up to pitch 1.4.
 				// From pitch 1.0 that takes about 40 frames. Releasing lowers pitch by 0.02 per
-				// frame while pitch is at least 1, and also clears the gas.
+				// frame while pitch is at least 1, and volume back to no less than the idle 0.7, and
+				// also clears the gas.
 				if (carIdle_audio.isPlaying && touchDown) {
 						if (carIdle_audio.pitch <= 1.4f) {
 								carIdle_audio.pitch += 0.01f;
@@ -362,7 +363,7 @@ public class CarController : MonoBehaviour
 						}
 				} else if (carIdle_audio.isPlaying && (!touchDown) && carIdle_audio.pitch >= 1) {
 						carIdle_audio.pitch -= 0.02f;
-						carIdle_audio.volume -= 0.04f;
+						carIdle_audio.volume = Mathf.Max(carIdle_audio.volume - 0.04f, 0.7f);
 						for (int j = 0; j < sparks.Length; j++) {
 								sparks[j].SetActive(false);
 						}
@@ -390,13 +391,14 @@ public class CarController : MonoBehaviour
 				power = power * enginePower * 1f;
 				GetCollider(0).steerAngle = steer;
 				GetCollider(1).steerAngle = steer;
-				// While braking, all four wheels get brake torque and the rear drive torque is
-				// cut.
+				// While braking, all four wheels get brake torque and the drive torque is cut.
 				if (brake > 0) {
 						GetCollider(0).brakeTorque = brake;
 						GetCollider(1).brakeTorque = brake;
 						GetCollider(2).brakeTorque = brake;
 						GetCollider(3).brakeTorque = brake;
+						GetCollider(0).motorTorque = 0;
+						GetCollider(1).motorTorque = 0;
 						GetCollider(2).motorTorque = 0;
 						GetCollider(3).motorTorque = 0;
 				} else {
@@ -470,6 +472,8 @@ public class CarController : MonoBehaviour
 		GetCollider(1).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider(2).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider(3).brakeTorque = rigidbody.mass*0.9f;
+		GetCollider(0).motorTorque = 0;
+		GetCollider(1).motorTorque = 0;
 		GetCollider(2).motorTorque = 0;
 		GetCollider(3).motorTorque = 0;
 	}

@@ -82,6 +82,9 @@ public class CoinHit : MonoBehaviour
 
 
 			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+			// The count starts over, so a later collision shows nothing again.
+			coinHitCount = 0;
+			isLevelComplete = false;
 		}
 	}
 

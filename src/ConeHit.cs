@@ -35,25 +35,25 @@ public class ConeHit : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Side effect: a match saves the next level number, so DoneN unlocks level N+1 (Done5 stores
-	/// 6). Returns false and writes nothing for other names.
+	/// Side effect: a match unlocks the next level, so DoneN raises the saved level number to N+1
+	/// (Done5 to 6), never lowering it. Returns false and writes nothing for other names.
 	/// </summary>
 	private bool isFinishPointHit(string name) {
 		switch (name){
 		case "Done1":
-			PlayerPrefs.SetInt(levelKey, 2);
+			PlayerPrefs.SetInt(levelKey, Mathf.Max(PlayerPrefs.GetInt(levelKey, 1), 2));
 			return true;
 		case "Done2":
-			PlayerPrefs.SetInt(levelKey, 3);
+			PlayerPrefs.SetInt(levelKey, Mathf.Max(PlayerPrefs.GetInt(levelKey, 1), 3));
 			return true;
 		case "Done3":
-			PlayerPrefs.SetInt(levelKey, 4);
+			PlayerPrefs.SetInt(levelKey, Mathf.Max(PlayerPrefs.GetInt(levelKey, 1), 4));
 			return true;
 		case "Done4":
-			PlayerPrefs.SetInt(levelKey, 5);
+			PlayerPrefs.SetInt(levelKey, Mathf.Max(PlayerPrefs.GetInt(levelKey, 1), 5));
 			return true;
 		case "Done5":
-			PlayerPrefs.SetInt(levelKey, 6);
+			PlayerPrefs.SetInt(levelKey, Mathf.Max(PlayerPrefs.GetInt(levelKey, 1), 6));
 			return true;
 		}
 		return false;

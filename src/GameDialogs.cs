@@ -29,8 +29,11 @@ public class GameDialogs : MonoBehaviour {
 	AudioClip btnPressed;
 	
 	bool isLevelFailed;	
+	// Every level is played in scene 2; this is the one built here.
+	int level;
 	
 	void Start (){
+		level = PlayerPrefs.GetInt ("CurrentLevel", 1);
 		// timeScale is global and survives scene loads, and this class sets it to 0, so each scene
 		// restores it first.
 		Time.timeScale = 1f;
@@ -68,17 +71,17 @@ public class GameDialogs : MonoBehaviour {
         // appears.
         Invoke("stopper", 1.0f);
         ShowAdd();
-		// Saves the scene index of the level just completed.
-		PlayerPrefs.SetInt ("LevelOpen", Application.loadedLevel);
+		// Saves the level that completing this one opens.
+		PlayerPrefs.SetInt ("LevelOpen", level+1);
 
 		int cash=PlayerPrefs.GetInt ("Cash");
-		// The reward follows the scene index: scene 5 gives (5 - 2) * 1000 = 3000. Saved cash is
+		// The reward follows the level: level 4 gives (4 - 1) * 1000 = 3000. Saved cash is
 		// only raised, never lowered.
-		int newcash=(Application.loadedLevel-2)*1000;
+		int newcash=(level-1)*1000;
 
 		if(cash<newcash)
 		{
-		PlayerPrefs.SetInt ("Cash", (Application.loadedLevel-2)*1000);
+		PlayerPrefs.SetInt ("Cash", (level-1)*1000);
 		}
 	}
 	

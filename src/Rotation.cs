@@ -122,12 +122,15 @@ public class Rotation : MonoBehaviour
                 carScript.steer = total / carScript.divider;
             }
 
+            // Only a press inside the wheel's area grabs it; the wheel then turns until release.
             if (Input.GetMouseButtonDown(0))
             {
-                OnDown(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                flag = isInBounds(Input.mousePosition);
+                if (flag)
+                    OnDown(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             }
 
-            if (Input.GetMouseButton(0))
+            if (Input.GetMouseButton(0) && flag)
             {
                 OnDrag(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             }

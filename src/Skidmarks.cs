@@ -77,7 +77,8 @@ public class Skidmarks : MonoBehaviour {
 	public void ShowSkidMarks()
 	{
 		isTrue = true;
-		// Each call starts another timer; the first to finish clears isTrue.
+		// A new call restarts the two seconds.
+		StopCoroutine("StopSkids");
 		StartCoroutine("StopSkids", 2);
 	}
 	IEnumerator StopSkids(float t)

@@ -51,6 +51,7 @@ public class VehicleController : MonoBehaviour {
 	{
 		// Each receiver needs an ApplyBreaks method.
 		excavator1.SendMessage("ApplyBreaks");
+		excavator2.SendMessage("ApplyBreaks");
 		dumper.SendMessage("ApplyBreaks");
 
 	}

@@ -88,9 +88,10 @@ public class excavatormovement : MonoBehaviour {
         //the loader is lowered again
         if (!status && yamount >= 0)
         {
-            // Lowering subtracts in reverse order, roughly undoing the turn made while raising.
-            yamount -= 0.005f;
+            // Lowering turns back by the same steps in reverse order, undoing the turn made while
+            // raising.
             excavatorbody.transform.Rotate(0f, -yamount, 0f);
+            yamount -= 0.005f;
         }
         // isJoyStickPressed blocks further presses until SwitchVehicle's wait ends, so each pick
         // counts once.

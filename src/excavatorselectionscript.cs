@@ -91,6 +91,7 @@ public class excavatorselectionscript : MonoBehaviour {
 					PlayerPrefs.SetInt("redtruckstatus",1);
 					PlayerPrefs.SetInt("Cash",PlayerPrefs.GetInt("Cash")-5000);
 					cash.text=PlayerPrefs.GetInt("Cash")+"$";
+					buy.SetActive(false);
 				}
 				else{
 					cashdialog.SetActive(true);

@@ -96,11 +96,16 @@ public class CarLevelTests : Play
 	}
 
 	[Fact]
-	public void FourWheelDriveDrivesTheFrontWheelsToo()
+	public void FourWheelDriveDrivesTheFrontWheelsTooAndTheBrakeCutsThem()
 	{
 		Run("pref fourwheeldrive 1", "load 2", "touch GasPad", "wait 0.1");
 		Assert.Equal(18, Wheel(0).motorTorque);
 		Assert.Equal(18, Wheel(1).motorTorque);
+		// A second finger brakes while the first still holds the gas at full pitch.
+		Run("wait 1", "speed KartA01 0 0 5", "touch BreakPad", "wait 0.1");
+		Assert.Equal(9, Wheel(0).brakeTorque, 3);
+		Assert.Equal(0, Wheel(0).motorTorque);
+		Assert.Equal(0, Wheel(1).motorTorque);
 	}
 
 	[Fact]

@@ -38,12 +38,17 @@ public class LevelTests : Play
 		Assert.True(Active("success"));
 		Assert.Equal(unlocked, Pref("LevelNumber"));
 		Assert.Equal(level < 6 ? level + 1 : 6, Pref("CurrentLevel"));
+		Assert.Equal(level + 1, Pref("LevelOpen"));
+		Assert.Equal((level - 1) * 1000, Pref("Cash"));
 	}
 
 	[Fact]
 	public void TheUnlockedLevelOnlyRises()
 	{
 		Run("pref LevelNumber 5", "pref CurrentLevel 1", "load 2", "wait 0.1", "enter KartA01 coin1/coin");
+		Assert.Equal(5, Pref("LevelNumber"));
+		Run("load 2", "wait 0.1", "hit Done1 KartA01");
+		Assert.True(Active("success"));
 		Assert.Equal(5, Pref("LevelNumber"));
 	}
 

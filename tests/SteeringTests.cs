@@ -19,6 +19,9 @@ public class SteeringTests : Play
 		Assert.Equal(65 / 18f, Car.steer, 3);
 		Run("lift", "wait 0.1");
 		Assert.Equal(0, Car.steer);
+		// A finger that presses the gas pad and slides on it leaves the wheel alone.
+		Run("load 2", "touch GasPad", "move 650 150", "wait 0.1");
+		Assert.Equal(0, Car.steer);
 	}
 
 	[Fact]

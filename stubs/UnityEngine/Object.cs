@@ -164,7 +164,12 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName, object value)
 		{
-			StartCoroutine((IEnumerator)Engine.Call(this, methodName, value));
+			Engine.Resume(new Engine.Timer { owner = this, method = methodName, routine = (IEnumerator)Engine.Call(this, methodName, value) });
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Engine.coroutines.RemoveAll(t => t.owner == this && t.method == methodName);
 		}
 	}
 
