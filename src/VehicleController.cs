@@ -12,6 +12,11 @@ public class VehicleController : MonoBehaviour {
     void Start()
     {
         
+        // A car level's end leaves these static flags and timeScale set, and they survive scene
+        // loads, so the excavator level resets them as TimeController and GameDialogs do.
+        TimeController.isGamePaused = false;
+        TimeController.isTimeOver = false;
+        Time.timeScale = 1f;
         // The dumper stays kinematic until ChangeCar hands control to it.
         dumper.rigidbody.isKinematic = true;
         ActiveExc();

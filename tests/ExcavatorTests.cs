@@ -6,6 +6,8 @@ public class ExcavatorTests : Play
 	[Fact]
 	public void LoaderSwingsAndAfterTheClipTheDumperTakesOver()
 	{
+		// A finished car level leaves the game paused and frozen; the excavator level starts afresh.
+		Run("load 2", "wait 0.1", "call MainCamera Dia_Success", "wait 1.1", "call MainCamera Btn_Main");
 		Run("load 4", "wait 0.1", "tap joystick", "wait 1");
 		// Each frame turns it by the rising yamount: 0.005 + 0.010 + ... + 0.300, about 9 degrees.
 		Assert.InRange(Get("excavator1/excavatorbody").transform.forward.x, 0.15f, 0.17f);
