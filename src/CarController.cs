@@ -494,7 +494,7 @@ public class CarController : MonoBehaviour
 		}
 	}
 	
-	void OnColuplisionStay(Collision collision)
+	void OnCollisionStay(Collision collision)
 	{
 	}
 
