@@ -117,7 +117,7 @@ public class CarController : MonoBehaviour
 		// With the default steer value of 15, divider = 270 / 15 = 18. A stored 0 gives float
 		// infinity, not an exception.
 		divider = (270.0f) / ((PlayerPrefs.GetInt("steer", 15)));
-		isFourWheelDrive = (PlayerPrefs.GetInt("fourwheeldrive") == 1) ? true : false;
+		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
 		sound_carIdle = (AudioClip)Resources.Load("Sounds/ENGINE IDLE", typeof(AudioClip));
 		handleTexture = (Texture2D)Resources.Load("handle", typeof(Texture2D));
 		carIdle_audio = transform.gameObject.AddComponent<AudioSource>();
@@ -388,7 +388,7 @@ public class CarController : MonoBehaviour
 						brake = rigidbody.mass * 0.006f;
 				}
 				// Example: with enginePower 30, power is ±18. With 90 it is ±54.
-				power = power * enginePower * 1f;
+				power = power * enginePower;
 				GetCollider(0).steerAngle = steer;
 				GetCollider(1).steerAngle = steer;
 				// While braking, all four wheels get brake torque and the drive torque is cut.

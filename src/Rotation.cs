@@ -269,7 +269,7 @@ public class Rotation : MonoBehaviour
 
             // Rotates all later GUI drawing by total around the wheel centre, in GUI coordinates
             // with y downward.
-            GUIUtility.RotateAroundPivot((float)total, new Vector2(stx + (steeringRect.width / 2), sty + (steeringRect.height / 2)));
+            GUIUtility.RotateAroundPivot(total, new Vector2(stx + (steeringRect.width / 2), sty + (steeringRect.height / 2)));
 
             // The wheel is drawn only when steering is allowed, time is not over, the game is not
             // paused and tilt mode is off.

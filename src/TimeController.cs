@@ -223,7 +223,7 @@ public class TimeController : MonoBehaviour {
         }
 
         // The display drops the fraction: 99.7 shows as "99/100".
-        timeTM.text = string.Format("{0}", ((int)timeToCompleteLevel)).ToString() + "/" + timeToCompleteLevels[Application.loadedLevel].ToString();
+        timeTM.text = ((int)timeToCompleteLevel).ToString() + "/" + timeToCompleteLevels[Application.loadedLevel].ToString();
         if (!isGamePaused)
             timeToCompleteLevel -= Time.deltaTime;
     }

@@ -22,7 +22,6 @@ public class excavatorselectionscript : MonoBehaviour {
 		if (exnumber == 1)
 		{
 			buy.SetActive(false);
-			buy.SetActive(false);
 			yellow.SetActive(true);
 			yelowbusbar.SetActive(true);
 			whitebusbar.SetActive(false);
