@@ -12,15 +12,15 @@ public class CarSelection : MonoBehaviour
 	public AudioClip bsound;
 	public GameObject[] Cars;
 	private int totalNumberOfCars = 2;
-	private int i;
+	private int selectedCar;
 	void Start()
 	{
 		bsound = Resources.Load<AudioClip>("collides");
 		// The stored index must be 0 or 1, because Update indexes Cars with it.
-		i = PlayerPrefs.GetInt(carKey, 0);
+		selectedCar = PlayerPrefs.GetInt(carKey, 0);
 		for(int j = 0; j < totalNumberOfCars;++j)
 		{
-			if (j != i) {
+			if (j != selectedCar) {
 					Cars [j].SetActive (false);	
 			} else {
 					Cars [j].SetActive (true);	
@@ -36,7 +36,7 @@ public class CarSelection : MonoBehaviour
 	void Update()
 	{
 		// Turns at 20 degrees per second, one full turn every 18 seconds.
-		Cars[i].transform.RotateAround(Cars[i].transform.position, Vector3.up, Time.deltaTime * 20);
+		Cars[selectedCar].transform.RotateAround(Cars[selectedCar].transform.position, Vector3.up, Time.deltaTime * 20);
 		check = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
 		if (check && Input.GetMouseButtonDown(0)) {
 				audio.PlayOneShot(bsound);
@@ -47,23 +47,23 @@ public class CarSelection : MonoBehaviour
 				} else if (hit.collider != null && hit.collider.gameObject == next) {
 						audio.PlayOneShot(bsound);
 							// Next and prev only toggle between index 0 and 1.
-							if (i == 1) {
-								i = 0;
+							if (selectedCar == 1) {
+								selectedCar = 0;
 								Cars[0].SetActive(true);
 								Cars[1].SetActive(false);	
 							} else {
-								++i;
+								++selectedCar;
 								Cars[0].SetActive(false);
 								Cars[1].SetActive(true);	
 							}
 				} else if (hit.collider != null && hit.collider.gameObject == prev) {
 						audio.PlayOneShot(bsound);
-						if (i == 1) {
-								--i;
+						if (selectedCar == 1) {
+								--selectedCar;
 								Cars[0].SetActive(true);
 								Cars[1].SetActive(false);	
 						} else {
-								++i;
+								++selectedCar;
 								Cars[0].SetActive(false);
 								Cars[1].SetActive(true);
 						}
@@ -71,7 +71,7 @@ public class CarSelection : MonoBehaviour
 						audio.PlayOneShot(bsound);
 						loading.SetActive(true);
 						// The choice is saved only when the select button is pressed.
-						PlayerPrefs.SetInt(carKey, i);
+						PlayerPrefs.SetInt(carKey, selectedCar);
 						Application.LoadLevel(0);
 				}
 		}

@@ -12,7 +12,7 @@ public class Detection2 : MonoBehaviour
     public TextMesh txtScore;
     public AudioClip coin;
     public Transform target;
-    int i;
+    int spotsScored;
     public Transform DirectionalArrow;
     bool parked;
     bool active;
@@ -27,7 +27,7 @@ public class Detection2 : MonoBehaviour
     void Start()
     {
         txtScore.text = 0.ToString();
-        TargetChanged(i);
+        TargetChanged(spotsScored);
         parked = false;
         cam = GameObject.FindWithTag("MainCamera").camera;
 
@@ -106,10 +106,10 @@ public class Detection2 : MonoBehaviour
         {
             
             audio.PlayOneShot(coin);
-            i++;
+            spotsScored++;
             // Each spot is worth 100, so the third spot shows 300.
-            txtScore.text = (i*100).ToString();
-            TargetChanged(i);
+            txtScore.text = (spotsScored*100).ToString();
+            TargetChanged(spotsScored);
             parked = true;
             // The spot is switched off half a second later, so it cannot be scored again.
             StartCoroutine(ActiveFalse(col.collider.gameObject));

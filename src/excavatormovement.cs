@@ -31,7 +31,7 @@ public class excavatormovement : MonoBehaviour {
 	/// <summary>
 	/// Pick counts indexed by the loaded scene's build index, which must be below 18.
 	/// </summary>
-	private int[] pictimeCal = { 0,0,0, 1,1,1,1,1,1,1,
+	private int[] picksPerScene = { 0,0,0, 1,1,1,1,1,1,1,
 								   1,1,1,1,1,1,1,1
 							  };
 
@@ -46,7 +46,7 @@ public class excavatormovement : MonoBehaviour {
 			sandpar.SetActive(false);
 		}
 		//Application.loadedLevel is to get the current loaded level
-        howManyTimesPick = pictimeCal[Application.loadedLevel];
+        howManyTimesPick = picksPerScene[Application.loadedLevel];
 
 		fillAgainTextMeshPos = fillAgainTextMesh.transform.localPosition;
 
